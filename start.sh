@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# Serves SITE (src/WebSite4) at http://127.0.0.1:PORT/ (8080): fastcgi-mono-server4 behind nginx.
+# Serves SITE at 127.0.0.1:PORT: fastcgi-mono-server4 behind nginx.
 SITE=$(realpath "${SITE:-$(dirname "$0")/src/WebSite4}"); PORT=${PORT:-8080}; RUN=$(mktemp -d)
 cd "$SITE/App_Data" && { [ -f WebSite4.db ] || sqlite3 WebSite4.db < schema.sql; } || exit
 echo "error_log stderr; events {} http { server { listen 127.0.0.1:$PORT; root $SITE; location / {

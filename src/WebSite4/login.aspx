@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="login.aspx.cs" Inherits="login" %>
+<%@ Page Language="C#" CodeFile="login.aspx.cs" Inherits="login" %>
 <form runat="server">
     学号：<asp:TextBox ID="TextBox_id" runat="server" />
     密码：<asp:TextBox ID="TextBox_pwd" runat="server" TextMode="Password" />

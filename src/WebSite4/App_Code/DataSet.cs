@@ -2,7 +2,6 @@ using System.Configuration;
 using System.Data;
 using System.Data.Common;
 
-// The typed DataSet's TableAdapters that the pages call.
 namespace DataSetTableAdapters
 {
     public class TableAdapter

@@ -1,6 +1,6 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeFile="_coursemanage.aspx.cs" Inherits="Student_ManageMycourse" %>
 <script>function msg(text) { alert(text); }</script>
-<form id="form1" runat="server">
+<form runat="server">
     <asp:ScriptManager ID="ScriptManager1" runat="server" />
     已选课程
     <asp:GridView ID="GridView_stu" runat="server"><Columns><asp:TemplateField><ItemTemplate>
