@@ -35,11 +35,11 @@ public partial class Student_ManageMycourse : System.Web.UI.Page
     {
         string tc_id = e.CommandArgument.ToString();//获取按钮所在行的主键值
         DataSetTableAdapters.Teacher_CourseTableAdapter ada1 = new DataSetTableAdapters.Teacher_CourseTableAdapter();
-        string tname = ((DataTable)(ada1.GetDataByTc_id(tc_id))).Rows[0][1].ToString();
-        string cname = ((DataTable)(ada1.GetDataByTc_id(tc_id))).Rows[0][2].ToString();
+        string tname = ada1.GetDataByTc_id(tc_id).Rows[0][1].ToString();
+        string cname = ada1.GetDataByTc_id(tc_id).Rows[0][2].ToString();
         DataSetTableAdapters.Student_CourseTableAdapter ada2 = new DataSetTableAdapters.Student_CourseTableAdapter();
         DataSetTableAdapters.StudentTableAdapter ada3 = new DataSetTableAdapters.StudentTableAdapter();
-        string sname = ((DataTable)ada3.GetDataByID(s_id)).Rows[0][2].ToString();
+        string sname = ada3.GetDataByID(s_id).Rows[0][2].ToString();
         try
         {
             ada2.Insert(tc_id, s_id, sname, cname, null, null);
