@@ -35,7 +35,6 @@ public partial class Student_ManageMycourse : System.Web.UI.Page
     {
         string tc_id = e.CommandArgument.ToString();//获取按钮所在行的主键值
         DataSetTableAdapters.Teacher_CourseTableAdapter ada1 = new DataSetTableAdapters.Teacher_CourseTableAdapter();
-        string tname = ada1.GetDataByTc_id(tc_id).Rows[0][1].ToString();
         string cname = ada1.GetDataByTc_id(tc_id).Rows[0][2].ToString();
         DataSetTableAdapters.Student_CourseTableAdapter ada2 = new DataSetTableAdapters.Student_CourseTableAdapter();
         DataSetTableAdapters.StudentTableAdapter ada3 = new DataSetTableAdapters.StudentTableAdapter();
