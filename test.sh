@@ -14,8 +14,8 @@ post() {
 check() {
     if sed -n "${1:+/id=\"$1\"/,/<\/table>/}p" $T/page | grep -q "$2"; then ((++pass)); else ((++fail)); echo "FAIL: $*"; fi
 }
-$C -o /dev/null -w '%{redirect_url}' $U$P > $T/page
-check "" "^$U/login.aspx$"
+$C -o /dev/null -w '%{http_code} %{redirect_url}' $U$P > $T/page
+check "" "^302 $U/login.aspx$"
 post /login.aspx login TextBox_id=s001 TextBox_pwd=wrong Button_login=登录
 check "" "学号或密码错误"
 sqlite3 $T/*/*/*.db "SELECT password = '123456' FROM Student" > $T/page
